@@ -1,0 +1,37 @@
+using UnityEngine;
+
+/// <summary>
+/// Moves the transform by 0.03 units per frame along one axis, so speed depends on frame rate.
+/// </summary>
+public class PlayerMovement : MonoBehaviour
+{
+
+    void Update()
+    {
+        // These two lines leave x and y as they were and keep z; the moves below then set z to 0.
+        Vector3 tempVector = new Vector3(transform.position.x, transform.position.y, 0);
+        transform.position = new Vector3(tempVector.x, tempVector.y, transform.position.z);
+
+        // The else-if chain gives priority Down, Up, Left, Right and prevents diagonal moves.
+        if (Input.GetKey(KeyCode.DownArrow))
+        {
+            transform.position = new Vector3(transform.position.x, transform.position.y -  0.03f, 0);
+
+        }
+        else if(Input.GetKey(KeyCode.UpArrow))
+        {
+            transform.position = new Vector3(transform.position.x, transform.position.y +  0.03f, 0);
+
+        }
+        else if(Input.GetKey(KeyCode.LeftArrow))
+        {
+            transform.position = new Vector3(transform.position.x - 0.03f , transform.position.y, 0);
+
+        }
+        else if(Input.GetKey(KeyCode.RightArrow))
+        {
+            transform.position = new Vector3(transform.position.x + 0.03f, transform.position.y, 0);
+
+        }
+    }
+}
