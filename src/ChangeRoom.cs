@@ -62,9 +62,7 @@ public class ChangeRoom : MonoBehaviour
                 dialogManager.CheckTrigger("Tienes la primera palabra");
                 if (Input.GetKeyDown("e")) { cambio = true; }
             }//end if cambio
-            // Nested inside the "society" check, so this test cannot match and canPass is never
-            // set here.
-            if (txtDoor.text == "interested") { canPass = true; }
         }//end if
+        if (txtDoor.text == "interested") { canPass = true; }
     }//end mimethod
 }//end public classs   

@@ -89,4 +89,15 @@ public class RoomTests
     {
         Assert.Contains("Scene asked for: Puzzle", Play(new Room(), "scene Puzzle"));
     }
+
+    [Fact]
+    public void ExitOpensOnceTheSecretWordIsTyped()
+    {
+        Room room = new Room();
+        Assert.Contains("Panel: Tienes la primera palabra\n", Play(room, "RightArrow 250", "door society", "F"));
+        string screen = Play(room, "E", "");
+        Assert.Contains("Scene asked for: none", screen);
+        Assert.Equal(screen, Play(room, "door"));
+        Assert.Contains("Scene asked for: SegundoCuarto", Play(room, "door interested", "E"));
+    }
 }
