@@ -13,7 +13,7 @@ using UnityEngine.UI;
 public class Room
 {
     List<GameObject> objects = new List<GameObject>();
-    public GameObject player, prompt, panel, lion, florero, libro, botella, door, exit, sceneButton;
+    public GameObject player, prompt, panel;
     TextMeshProUGUI panelText, wordField;
     Text tips;
     DialogManager dialogManager;
@@ -32,13 +32,13 @@ public class Room
         player = Add("Player", 0, 0, true);
         prompt = Add("E prompt", 0, -0.25f, false);
         panel = Add("Dialog panel", 0, 0, false);
-        lion = Add("Lion", 0, 1.5f, true);
-        libro = Add("Libro", 1.5f, 0, true);
-        florero = Add("Florero", 3, 0, true);
-        botella = Add("botella", 4.5f, 0, true);
-        door = Add("Door", 6, 0, false);
-        exit = Add("Exit", 7.5f, 0, true);
-        sceneButton = Add("Scene button", 0, 0, false);
+        GameObject lion = Add("Lion", 0, 1.5f, true);
+        GameObject libro = Add("Libro", 1.5f, 0, true);
+        GameObject florero = Add("Florero", 3, 0, true);
+        GameObject botella = Add("botella", 4.5f, 0, true);
+        GameObject door = Add("Door", 6, 0, false);
+        GameObject exit = Add("Exit", 7.5f, 0, true);
+        GameObject sceneButton = Add("Scene button", 0, 0, false);
         libro.tag = "Libro";
         florero.tag = "florero";
         botella.tag = "botella";
@@ -118,7 +118,8 @@ public class Room
 
         foreach (GameObject other in objects)
         {
-            if (other == player || ColliderOf(other) == null) { continue; }
+            Collider2D collider = ColliderOf(other);
+            if (other == player || collider == null) { continue; }
             float dx = player.transform.position.x - other.transform.position.x;
             float dy = player.transform.position.y - other.transform.position.y;
             string method;
@@ -128,7 +129,7 @@ public class Room
             }
             else if (touching.Remove(other)) { method = "OnTriggerExit2D"; }
             else { continue; }
-            Send(player, method, ColliderOf(other));
+            Send(player, method, collider);
             Send(other, method, ColliderOf(player));
         }
     }
