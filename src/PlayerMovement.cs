@@ -8,10 +8,6 @@ public class PlayerMovement : MonoBehaviour
 
     void Update()
     {
-        // These two lines leave x and y as they were and keep z; the moves below then set z to 0.
-        Vector3 tempVector = new Vector3(transform.position.x, transform.position.y, 0);
-        transform.position = new Vector3(tempVector.x, tempVector.y, transform.position.z);
-
         // The else-if chain gives priority Down, Up, Left, Right and prevents diagonal moves.
         if (Input.GetKey(KeyCode.DownArrow))
         {
